@@ -40,13 +40,18 @@ namespace CyneNor.Tools
          // The outer loop has to read searchResult1 in full before reusing srv, because the inner
          // search replaces the server's search state.
          IAEServerSearchResult searchResult1 = srv.ExecuteSearch();
-         for (int i = 0; i < searchResult1.Count; i++)
+         string[] strArrDependend = new string[searchResult1.Count];
+         for (int i = 0; i < strArrDependend.Length; i++)
          {
-            string strDependendShortCut = searchResult1[i] ;
+            strArrDependend[i] = searchResult1[i];
+         }
+         for (int i = 0; i < strArrDependend.Length; i++)
+         {
+            string strDependendShortCut = strArrDependend[i] ;
             srv.ClearSearch("ShortcutsToNode");
             // Each dependent page found by the first search is looked up again to find the
             // shortcuts that point to it.
-            srv.SetSearchOption("GuidOfNode", searchResult1[i], true);   
+            srv.SetSearchOption("GuidOfNode", strArrDependend[i], true);   
             IAEServerSearchResult searchResult2 = srv.ExecuteSearch();
             for (int j = 0; j < searchResult2.Count; j++)
             {
