@@ -47,7 +47,6 @@ namespace CyneNor.Tools
          }
          for (int i = 0; i < strArrDependend.Length; i++)
          {
-            string strDependendShortCut = strArrDependend[i] ;
             srv.ClearSearch("ShortcutsToNode");
             // Each dependent page found by the first search is looked up again to find the
             // shortcuts that point to it.
