@@ -54,10 +54,9 @@ namespace CyneNor.Tools
             IAEServerSearchResult searchResult2 = srv.ExecuteSearch();
             for (int j = 0; j < searchResult2.Count; j++)
             {
-               string strDependedPostingGuid = searchResult2[j] ;
                // Duplicates are kept, so a posting reached through more than one dependent can
                // appear more than once.
-               StrColDependend.Add(strDependedPostingGuid);
+               StrColDependend.Add(searchResult2[j]);
             }
          }
          return StrColDependend;
