@@ -37,7 +37,7 @@ namespace CyneNor.Tools
          srv.SetSearchOption("NodeType", "Page", true);  
          srv.SetSearchOption("FilterByVersion", "Both", true);
 
-         // The outer loop has to read searchResult1 in full before reusing srv, because the inner
+         // searchResult1 is copied in full before srv is reused, because the inner
          // search replaces the server's search state.
          IAEServerSearchResult searchResult1 = srv.ExecuteSearch();
          string[] strArrDependend = new string[searchResult1.Count];
